@@ -1,0 +1,57 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+public class Framerate : UnityEngine.MonoBehaviour
+{
+	public float updateInterval;
+
+	private float accum;
+
+	private int frames;
+
+	private float timeleft;
+
+	public Framerate()
+	{
+		this.updateInterval = 0.5f;
+		this.accum = (float)0;
+		this.frames = 0;
+	}
+
+	public virtual void Start(
+		)
+	{
+		bool flag = !(bool)((Component)this).guiText;
+		if (flag)
+		{
+			MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
+			((Behaviour)this).enabled = false;
+		}
+		else
+		{
+			timeleft = updateInterval;
+		}
+	}
+
+	public virtual void Update(
+		)
+	{
+		timeleft = (float)((double)timeleft - (double)UnityEngine.Time.deltaTime);
+		accum = (float)((double)accum + (double)(UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime));
+		frames = checked(frames + 1);
+		bool flag = !((double)timeleft > (double)(float)0);
+		if (flag)
+		{
+			((Component)this).guiText.text = RuntimeServices.op_Addition(string.Empty, (accum / (float)frames).ToString("f2"));
+			timeleft = updateInterval;
+			accum = 0f;
+			frames = 0;
+		}
+	}
+
+	public virtual void Main(
+		)
+	{
+	}
+}

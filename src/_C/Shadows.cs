@@ -1,0 +1,15 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+public class Shadows : UnityEngine.MonoBehaviour
+{
+	public Shadows()
+	{
+	}
+
+	public virtual void Main(
+		)
+	{
+	}
+}

@@ -1,0 +1,137 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+public class Subtitles : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GUIStyle subtitleStyle;
+
+	public UnityEngine.TextAsset lyrics;
+
+	public UnityEngine.TextAsset lyricsTime;
+
+	private UnityScript.Lang.Array lyricsTimes;
+
+	private UnityScript.Lang.Array lyricsLines;
+
+	public int currentLine;
+
+	public float songTime;
+
+	public float songStart;
+
+	public float lineStart;
+
+	public float lineEnd;
+
+	public string lineText;
+
+	public float avatarAudioVolume;
+
+	public string thisFullLine;
+
+	public int numberOfLines;
+
+	public string theLine;
+
+	public UnityEngine.Material normalMaterial;
+
+	public UnityEngine.Material prettyMaterial;
+
+	private bool windows;
+
+	public Subtitles()
+	{
+		this.currentLine = -1;
+		this.songTime = (float)0;
+		this.songStart = (float)0;
+		this.lineStart = (float)0;
+		this.lineEnd = (float)1;
+		this.lineText = string.Empty;
+		this.avatarAudioVolume = (float)0;
+		this.thisFullLine = string.Empty;
+		this.numberOfLines = 0;
+		this.theLine = string.Empty;
+		this.windows = false;
+	}
+
+	public virtual void OnGUI(
+		)
+	{
+		((Component)this).guiText.text = this.theLine;
+		RuntimeServices.SetProperty(UnityEngine.GameObject.Find("Interface/Subtitles under").GetComponent(typeof(GUIText)), "text", this.theLine);
+	}
+
+	public virtual void Update(
+		)
+	{
+		this.showSubtitles();
+	}
+
+	public virtual void showSubtitles(
+		)
+	{
+		object avatarAudio = RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent(typeof(AudioSource)), "isPlaying");
+		bool flag = RuntimeServices.ToBool(avatarAudio);
+		if (flag)
+		{
+			this.songTime = (float)((double)this.songTime + (double)UnityEngine.Time.deltaTime);
+		}
+		else
+		{
+			this.songTime = (float)0;
+		}
+
+		bool flag2 = (double)this.songTime < (double)this.songStart;
+		if (flag2)
+		{
+			this.currentLine = checked((int)-1);
+			this.theLine = string.Empty;
+			this.lineStart = (float)0;
+			this.lineEnd = (float)1;
+		}
+		else
+		{
+			bool flag3 = (double)this.songTime > (double)this.lineEnd;
+			if (flag3)
+			{
+				this.theLine = string.Empty;
+				bool flag4 = this.currentLine < this.numberOfLines;
+				if (flag4)
+				{
+					this.currentLine = checked(this.currentLine + 1);
+					this.thisFullLine = (string)RuntimeServices.Coerce(this.lyricsTimes[this.currentLine], typeof(string));
+					string[] timeline = this.thisFullLine.Split(new char[] {
+						"\t"[0]
+					});
+					string[] linestart = timeline[0].Split(new char[] {
+						":"[0]
+					});
+					int lineStartMin = UnityBuiltins.parseInt(linestart[0]);
+					float lineStartSec = (float)((double)0.1f * (double)UnityBuiltins.parseInt(linestart[1]));
+					this.lineStart = (float)((double)checked(lineStartMin * 60) + (double)lineStartSec);
+					string[] lineend = timeline[1].Split(new char[] {
+						":"[0]
+					});
+					float lineEndMin = UnityBuiltins.parseFloat(lineend[0]);
+					float lineEndSec = (float)((double)0.1f * (double)UnityBuiltins.parseInt(lineend[1]));
+					this.lineEnd = (float)((double)lineEndMin * 60 + (double)lineEndSec);
+					this.lineText = (string)RuntimeServices.Coerce(this.lyricsLines[this.currentLine], typeof(string));
+				}
+			}
+			else
+			{
+				bool flag5 = (double)this.songTime > (double)this.lineStart;
+				if (flag5)
+				{
+					this.theLine = this.lineText;
+				}
+			}
+		}
+	}
+
+	public virtual void Main(
+		)
+	{
+	}
+}
