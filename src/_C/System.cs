@@ -2,7 +2,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
-public class System : UnityEngine.MonoBehaviour
+public class GameSystem : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.Camera mainCamera;
 
@@ -10,7 +10,7 @@ public class System : UnityEngine.MonoBehaviour
 
 	public bool restarting;
 
-	public System()
+	public GameSystem()
 	{
 		this.restarting = false;
 	}

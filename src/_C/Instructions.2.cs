@@ -1,0 +1,29 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+public partial class Instructions : UnityEngine.MonoBehaviour
+{
+	public virtual System.Collections.IEnumerator GUIFade(
+		float from,
+		float to,
+		float seconds
+		)
+	{
+		float fadeTime = (float)0;
+		while (true)
+		{
+			bool flag = (double)fadeTime < (double)seconds;
+			if (!flag)
+			{
+				break;
+			}
+
+			fadeTime = (float)((double)fadeTime + (double)UnityEngine.Time.deltaTime);
+			this.guiAlpha = Mathf.Lerp(from, to, fadeTime / seconds);
+			yield return null;
+		}
+
+		this.guiAlpha = to;
+	}
+}
