@@ -55,6 +55,20 @@ public class Subtitles : UnityEngine.MonoBehaviour
 		this.windows = false;
 	}
 
+	public virtual void Start(
+		)
+	{
+		this.lyricsTimes = new UnityScript.Lang.Array(this.lyricsTime.text.Split(new char[] {
+			"\r"[0],
+			"\n"[0]
+		}, System.StringSplitOptions.RemoveEmptyEntries));
+		this.lyricsLines = new UnityScript.Lang.Array(this.lyrics.text.Split(new char[] {
+			"\r"[0],
+			"\n"[0]
+		}, System.StringSplitOptions.RemoveEmptyEntries));
+		this.numberOfLines = checked(this.lyricsLines.length - 1);
+	}
+
 	public virtual void OnGUI(
 		)
 	{

@@ -16,6 +16,11 @@ public class BirdMotion : MonoBehaviour {
     public float fraction = 0.0f;
     public float flightTop = 0.0f;
     
+    public void Start() {
+        foreach (Transform spot in GameObject.Find("BirdTargets").transform) targets.Add(spot);
+        selectTarget();
+    }
+
     public void Update () {
         if (flying) {
             dist = Vector3.Distance(target.position, transform.position);
