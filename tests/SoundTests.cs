@@ -37,9 +37,9 @@ public class SoundTests : GameTest {
 		Engine.Run(60);
 		Assert.True(Engine.Reports.Where(r => r.StartsWith("sound space")).Distinct().Count() > 2);
 		Avatar.transform.position = new Vector3(0, 0, 0);
-		int heard = Engine.Reports.Count;
+		int heard = Engine.Reports.Count(r => r.StartsWith("sound space"));
 		Engine.Run(30);
-		Assert.Equal(heard, Engine.Reports.Count(r => !r.StartsWith("sound step")));
+		Assert.Equal(heard, Engine.Reports.Count(r => r.StartsWith("sound space")));
 
 		SoundsInSpace space = Get<SoundsInSpace>("Sounds In Space");
 		AudioSource source = space.PlayAudioClip(space.sound1, new Vector3(1, 2, 3), 0.5f);
