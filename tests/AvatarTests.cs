@@ -16,11 +16,15 @@ public class AvatarTests : GameTest {
 
 	[Fact]
 	public void FootstepsSoundOnWalkAndTurnFrames() {
+		Get<SoundsInSpace>("Sounds In Space").enabled = false;
 		Hold("Horizontal", -1, 3);
 		Assert.Contains(Engine.Reports, report => report.StartsWith("sound step") && report.EndsWith(" 0.30"));
 		Assert.DoesNotContain(Engine.Reports, report => report.StartsWith("sound step") && report.EndsWith(" 0.60"));
-		Hold("Vertical", 1, 5);
-		Assert.Contains(Engine.Reports, report => report.StartsWith("sound step") && report.EndsWith(" 0.60"));
+		Engine.Run(1);
+		int heard = Engine.Reports.Count;
+		Engine.SetAxis("Vertical", 1);
+		Assert.True(RunUntil(() => Engine.Reports.Skip(heard).Any(report => report.StartsWith("sound step") && report.EndsWith(" 0.60")), 5));
+		Assert.True(Vector3.Distance(Avatar.transform.position, GameObject.Find("One shot audio").transform.position) < 0.05f);
 	}
 
 	[Fact]
@@ -32,12 +36,14 @@ public class AvatarTests : GameTest {
 
 		animation = SitOnBench();
 		Assert.Contains("sit down", Engine.Playing(Avatar.animation));
+		Assert.True(RunUntil(() => Engine.Playing(Avatar.animation).Contains("sit"), 2));
 		Assert.True(RunUntil(() => Engine.Reports.Any(report => report.StartsWith("sound song")), 6));
 		Assert.InRange(animation.sitTime, 5, 5.1f);
 		Hold("Vertical", 1, 0.5f);
 		Assert.Equal(-1, animation.sitting);
 		Assert.True(RunUntil(() => animation.sitting == 0, 4));
 		Assert.DoesNotContain("get up", Engine.Playing(Avatar.animation));
+		Assert.Contains("idle", Engine.Playing(Avatar.animation));
 	}
 
 	[Fact]

@@ -29,7 +29,11 @@ public class CameraTests : GameTest {
 		Assert.True(RunUntil(() => animation.sitTime > 19.9f, 20));
 		Assert.False(closeCamera.enabled);
 		Assert.DoesNotContain(Engine.Drawn, drawing => drawing.Name == "RenderTexture");
-		Engine.Run(2);
+		Engine.Run(1);
+		Renderer overlay = Get<Renderer>("Close-up Overlay");
+		float alpha = overlay.material.color.a;
+		Engine.Run(1);
+		Assert.InRange(alpha, 0.001f, overlay.material.color.a - 0.01f);
 		Assert.True(closeCamera.enabled);
 		Assert.True(Get<Renderer>("Close-up Overlay").enabled);
 		Assert.True(Get<CameraOverlay>("Close-up Overlay").enabled);

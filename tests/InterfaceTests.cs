@@ -50,8 +50,12 @@ public class InterfaceTests : GameTest {
 		Avatar.transform.position = new Vector3(0, 0, 37);
 		Engine.Step();
 		Assert.Contains(new Drawing("Box", "", 0.25f), Engine.Drawn);
+		Avatar.transform.position = new Vector3(0, 0, 38);
+		Engine.Step();
+		Assert.Contains(new Drawing("Box", "", 0.375f), Engine.Drawn);
 		ReachQuitScreen();
 		Assert.Contains(Engine.Drawn, drawing => drawing.Name == "buy");
+		Assert.Contains(Engine.Drawn, drawing => drawing.Name == "Buy the full version of The Graveyard");
 		Assert.Contains(Engine.Drawn, drawing => drawing.Name == "Quit");
 		Assert.False(Get<Credits>("Interface/Credits").enabled);
 		Engine.Click("Restart");
@@ -72,22 +76,22 @@ public class InterfaceTests : GameTest {
 		Assert.True(Engine.Quit);
 	}
 
-	[Fact]
-	public void StartUpHidesTheCursorAndTurnsOnTheImageEffectsOfTheQualityLevel() {
+	[Theory]
+	[InlineData(QualityLevel.Simple)]
+	[InlineData(QualityLevel.Good, "GrayscaleEffect")]
+	[InlineData(QualityLevel.Beautiful, "GrayscaleEffect", "TotSoftBlurEffect")]
+	[InlineData(QualityLevel.Fantastic, "GrayscaleEffect", "TotSoftBlurEffect", "NoiseEffect", "GlowEffect")]
+	public void StartUpHidesTheCursorAndTurnsOnTheImageEffectsOfTheQualityLevel(QualityLevel level, params string[] effects) {
 		Screen.showCursor = true;
-		Engine.Step();
-		Assert.False(Screen.showCursor);
-		Assert.True(Get<GrayscaleEffect>("Main Camera").enabled);
-		Assert.False(Get<TotSoftBlurEffect>("Main Camera").enabled);
-		Assert.False(Get<NoiseEffect>("Main Camera").enabled);
-		QualitySettings.currentLevel = QualityLevel.Fantastic;
+		QualitySettings.currentLevel = level;
 		try {
-			Scene.Load();
 			Engine.Step();
-			Assert.True(new[] { "GrayscaleEffect", "TotSoftBlurEffect", "NoiseEffect", "GlowEffect" }.All(effect => ((Behaviour)GameObject.Find("Main Camera").GetComponent(effect)).enabled));
 		} finally {
 			QualitySettings.currentLevel = QualityLevel.Good;
 		}
+		Assert.False(Screen.showCursor);
+		string[] on = new[] { "GrayscaleEffect", "TotSoftBlurEffect", "NoiseEffect", "GlowEffect" }.Where(effect => ((Behaviour)GameObject.Find("Main Camera").GetComponent(effect)).enabled).ToArray();
+		Assert.Equal(effects, on);
 	}
 
 	[Fact]

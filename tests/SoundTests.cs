@@ -21,15 +21,21 @@ public class SoundTests : GameTest {
 		Sounds sounds = Get<Sounds>("Sounds");
 		AudioSource outside = Get<AudioSource>("AmbienceOutside"), center = Get<AudioSource>("AmbienceCenter");
 		Engine.Run(20);
-		Assert.True(outside.volume > center.volume + 0.05f);
+		float inside = outside.volume;
+		Assert.True(inside > center.volume + 0.05f);
+		Avatar.transform.position = new Vector3(0, 0, 38);
+		Engine.Run(5);
+		Assert.True(outside.volume > inside + 0.1f);
 		SitOnBench();
 		Engine.Run(5);
-		Assert.True(center.volume > outside.volume + 0.05f);
+		Assert.Equal(0, outside.volume, 2);
+		Assert.True(center.volume > 0.05f);
 		AudioSource song = Avatar.GetComponent<AudioSource>();
 		Assert.True(RunUntil(() => song.isPlaying, 10));
-		float unducked = sounds.maxSXvolume;
+		float unducked = sounds.maxSXvolume, centerUnducked = center.volume;
 		Engine.Run(30);
 		Assert.InRange(sounds.maxSXvolume, 0.2f, unducked - 0.2f);
+		Assert.True(center.volume < centerUnducked - 0.02f);
 	}
 
 	[Fact]

@@ -50,6 +50,7 @@ namespace UnityEngine {
 	}
 
 	public enum QualityLevel {
+		Simple,
 		Good,
 		Beautiful,
 		Fantastic
