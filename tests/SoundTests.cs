@@ -26,6 +26,8 @@ public class SoundTests : GameTest {
 		Avatar.transform.position = new Vector3(0, 0, 38);
 		Engine.Run(5);
 		Assert.True(outside.volume > inside + 0.1f);
+		Assert.Equal(1, sounds.maxSXvolume, 2);
+		Assert.Equal(1 - sounds.insideLevel, outside.volume, 2);
 		SitOnBench();
 		Engine.Run(5);
 		Assert.Equal(0, outside.volume, 2);

@@ -36,6 +36,10 @@ public class Sounds : UnityEngine.MonoBehaviour
 
 	private float windVelocity;
 
+	private float outsideVelocity;
+
+	private float centerVelocity;
+
 	public float maxSXvolume;
 
 	private float windTime;
@@ -54,6 +58,8 @@ public class Sounds : UnityEngine.MonoBehaviour
 		this.soundDamp = 0.1f;
 		this.volumeVelocity = (float)0;
 		this.windVelocity = (float)0;
+		this.outsideVelocity = (float)0;
+		this.centerVelocity = (float)0;
 		this.maxSXvolume = (float)0;
 		this.windTime = (float)0;
 		this.windRandom = (float)0;
@@ -86,15 +92,15 @@ public class Sounds : UnityEngine.MonoBehaviour
 			sxDampTime = 0.5f;
 		}
 
-		this.maxSXvolume = Mathf.SmoothDamp(this.maxSXvolume, sxTargetVolume, ref this.dampVelocity, sxDampTime);
+		this.maxSXvolume = Mathf.SmoothDamp(this.maxSXvolume, sxTargetVolume, ref this.volumeVelocity, sxDampTime);
 		this.insideLevel = Mathf.Clamp01(((float)this.outsidePosition - ((float)((Component)this.avatarLocation).transform.position.z)) / ((float)this.outsidePosition - (float)this.insidePosition));
 		this.centerLevel = Mathf.Clamp01((this.centerStartPosition - ((float)((Component)this.avatarLocation).transform.position.z)) / (this.centerStartPosition - this.centerPosition));
 		float outsideAmbienceVolume = Mathf.Clamp01((float)1 - this.insideLevel) * this.maxSXvolume;
 		float insideAmbienceVolume = this.insideLevel * ((float)1 - this.centerLevel) * this.maxSXvolume * 0.20000000f;
 		float centerAmbienceVolume = this.centerLevel * this.maxSXvolume * 0.1f;
 		this.AmbienceInside.volume = Mathf.SmoothDamp(this.AmbienceInside.volume, insideAmbienceVolume, ref this.dampVelocity, this.soundDamp);
-		this.AmbienceOutside.volume = Mathf.SmoothDamp(this.AmbienceOutside.volume, outsideAmbienceVolume, ref this.dampVelocity, this.soundDamp);
-		this.AmbienceCenter.volume = Mathf.SmoothDamp(this.AmbienceCenter.volume, centerAmbienceVolume, ref this.dampVelocity, this.soundDamp);
+		this.AmbienceOutside.volume = Mathf.SmoothDamp(this.AmbienceOutside.volume, outsideAmbienceVolume, ref this.outsideVelocity, this.soundDamp);
+		this.AmbienceCenter.volume = Mathf.SmoothDamp(this.AmbienceCenter.volume, centerAmbienceVolume, ref this.centerVelocity, this.soundDamp);
 		this.windTime = (float)((double)this.windTime + (double)UnityEngine.Time.deltaTime);
 		bool flag2 = (double)this.windTime > (double)5;
 		if (flag2)
