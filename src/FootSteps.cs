@@ -20,14 +20,16 @@ public class FootSteps : MonoBehaviour {
 	public string currentWalk="bla";
 	private Array steps;
 	public int aniFrame=0;
+	private bool newFrame=false;
+	private System.Collections.Generic.Dictionary<string,int> lastFrames=new System.Collections.Generic.Dictionary<string,int>();
 	
 	public void Start(){
 		steps=new Array(new object[]{step1, step2, step3, step4, step5, step6, step7, step8, step9, step10});
 	}
 	public void Update () {
 		currentWalk=GameObject.Find("Avatar").GetComponent<AvatarAnimation>().currentWalk;
+		aniFrame=0;
 		if(currentWalk!="nothing"){
-			aniFrame=0;
 			getFrame(currentWalk);
 		}
 		
@@ -49,7 +51,7 @@ public class FootSteps : MonoBehaviour {
 		}
 	}
 	public void playRandomStep(){
-		if(Random.value<0.7f){
+		if(newFrame && Random.value<0.7f){
 			curStep=(int)Mathf.Floor(Random.value*steps.length);
 			AudioSource.PlayClipAtPoint (steps[curStep] as AudioClip, avatar.transform.position, stepVolume); 
 		}
@@ -59,5 +61,7 @@ public class FootSteps : MonoBehaviour {
 		float overallTime =  avatar.GetComponent<Animation>().animation[(string)aniName].time;
 		float loopsCompleted = Mathf.Floor(overallTime / overallClipTime);
 		aniFrame=(int)Mathf.Floor((overallTime - loopsCompleted * overallClipTime) * 25);
+		newFrame=!lastFrames.ContainsKey((string)aniName) || lastFrames[(string)aniName]!=aniFrame;
+		lastFrames[(string)aniName]=aniFrame;
 	}
 }

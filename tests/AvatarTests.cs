@@ -17,7 +17,20 @@ public class AvatarTests : GameTest {
 	[Fact]
 	public void FootstepsSoundOnWalkAndTurnFrames() {
 		Get<SoundsInSpace>("Sounds In Space").enabled = false;
-		Hold("Horizontal", -1, 3);
+		// A step frame lasts over more than one update, yet sounds at most once.
+		void StepsApart(string axis, float value, float seconds) {
+			Engine.SetAxis(axis, value);
+			int last = -10;
+			for (int frame = 0; frame < seconds * 60; frame++) {
+				int heard = Engine.Reports.Count;
+				Engine.Step();
+				if (!Engine.Reports.Skip(heard).Any(report => report.StartsWith("sound step"))) continue;
+				Assert.True(frame - last > 3);
+				last = frame;
+			}
+			Engine.SetAxis(axis, 0);
+		}
+		StepsApart("Horizontal", -1, 3);
 		Assert.Contains(Engine.Reports, report => report.StartsWith("sound step") && report.EndsWith(" 0.30"));
 		Assert.DoesNotContain(Engine.Reports, report => report.StartsWith("sound step") && report.EndsWith(" 0.60"));
 		Engine.Run(1);
@@ -25,6 +38,7 @@ public class AvatarTests : GameTest {
 		Engine.SetAxis("Vertical", 1);
 		Assert.True(RunUntil(() => Engine.Reports.Skip(heard).Any(report => report.StartsWith("sound step") && report.EndsWith(" 0.60")), 5));
 		Assert.True(Vector3.Distance(Avatar.transform.position, GameObject.Find("One shot audio").transform.position) < 0.05f);
+		StepsApart("Vertical", 1, 10);
 	}
 
 	[Fact]
