@@ -45,18 +45,21 @@ public class WorldTests : GameTest {
 		Engine.Step();
 		List<BirdMotion> birds = Enumerable.Range(0, 10).Select(i => Get<BirdMotion>("Bird" + i)).ToList();
 		List<Transform> spots = GameObject.Find("BirdTargets").transform.Cast<Transform>().ToList();
+		List<Vector3> places = spots.Select(spot => spot.position).ToList();
 		HashSet<BirdMotion> landed = new HashSet<BirdMotion>();
 		bool flewAgain = false;
 		for (int frame = 0; frame < 60 * 60; frame++) {
 			Engine.Step();
 			foreach (BirdMotion bird in birds) {
 				if (!bird.flying && landed.Add(bird)) {
-					Assert.Contains(spots, spot => Vector3.Distance(spot.position, bird.transform.position) < 0.01f);
+					Vector3 at = bird.transform.position;
+					Assert.Contains(spots, spot => Mathf.Abs(spot.position.x - at.x) <= spot.localScale.x + 0.01f && Mathf.Abs(spot.position.z - at.z) <= spot.localScale.z + 0.01f && Mathf.Abs(spot.position.y - at.y) < 0.01f);
 				}
 				flewAgain |= bird.flying && landed.Contains(bird);
 			}
 		}
 		Assert.True(landed.Count > 3);
+		Assert.Equal(places, spots.Select(spot => spot.position));
 		Assert.True(flewAgain);
 	}
 

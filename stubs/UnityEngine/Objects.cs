@@ -173,8 +173,10 @@ namespace UnityEngine {
 		public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 
 		// Points the forward axis at the target, the up axis kept up.
-		public void LookAt(Transform target) {
-			Vector3 forward = target.position - position;
+		public void LookAt(Transform target) => LookAt(target.position);
+
+		public void LookAt(Vector3 worldPosition) {
+			Vector3 forward = worldPosition - position;
 			float length = forward.magnitude;
 			if (length == 0) return;
 			rotation = Quaternion.Euler(-MathF.Asin(forward.y / length) * Mathf.Rad2Deg, MathF.Atan2(forward.x, forward.z) * Mathf.Rad2Deg, 0);

@@ -4,6 +4,7 @@ public class BirdMotion : MonoBehaviour {
     public float birdSpeed = 3;
     private UnityScript.Lang.Array targets = new UnityScript.Lang.Array();
     private Transform target;
+    private Vector3 targetPosition;
     public float dist = 0.0f;
     public bool flying = true;
     public int randomSpot = 0;
@@ -23,21 +24,21 @@ public class BirdMotion : MonoBehaviour {
 
     public void Update () {
         if (flying) {
-            dist = Vector3.Distance(target.position, transform.position);
+            dist = Vector3.Distance(targetPosition, transform.position);
 
             var distCovered = (Time.deltaTime/(stretch*0.3f));
             fraction = Mathf.Clamp01( (fraction + distCovered) );
 
-            transform.position = Vector3.Lerp(startSpot, target.position, fraction);
+            transform.position = Vector3.Lerp(startSpot, targetPosition, fraction);
             waydone = Mathf.Sin(fraction * Mathf.PI);
             var currY = Mathf.Lerp(startY, endY, fraction) + (waydone * flightTop);
             Vector3 currentPosition = transform.position;
             currentPosition.y = currY;
             transform.position = currentPosition;
-            transform.LookAt(target);
+            transform.LookAt(targetPosition);
 
             if (dist < 0.05f) {
-                transform.position = target.position;
+                transform.position = targetPosition;
                 selectTarget();
                 flying = false;
             }
@@ -54,17 +55,14 @@ public class BirdMotion : MonoBehaviour {
             else randomSpot = 0;
         }
         target = (Transform)targets[randomSpot];
-        Vector3 targetPosition = target.position;
-        targetPosition.x = target.position.x + Random.Range(target.localScale.x * -1, target.localScale.x);
-        target.position = targetPosition;
         targetPosition = target.position;
+        targetPosition.x = target.position.x + Random.Range(target.localScale.x * -1, target.localScale.x);
         targetPosition.z = target.position.z + Random.Range(target.localScale.z * -1, target.localScale.z);
-        target.position = targetPosition;
         startY = transform.position.y;
         endY = target.position.y;
         topY = startY + 2;
         startSpot = transform.position;
-        stretch = Vector3.Distance(target.position, startSpot);
+        stretch = Vector3.Distance(targetPosition, startSpot);
         fraction = 0;
         flightTop = Random.Range(0.5f, 2);
     }
