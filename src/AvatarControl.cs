@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AvatarControl : MonoBehaviour {
-    public float walkSpeed = 0.3f * -1;
+    public float walkSpeed = -0.3f;
     public UnityScript.Lang.Array walkSpeeds;
     public int rotateSpeed = 40;
     public int sitting = 0;
@@ -11,7 +11,7 @@ public class AvatarControl : MonoBehaviour {
     public GameObject avatar;
 
     public void Start() {
-        walkSpeeds = new UnityScript.Lang.Array(new object[] { 0.3f * -1, 0.36375f * -1, 0.329375f * -1 });
+        walkSpeeds = new UnityScript.Lang.Array(new object[] { -0.3f, -0.36375f, -0.329375f });
     }
 
     public void Update() {

@@ -22,8 +22,8 @@ public class AvatarFace : MonoBehaviour {
     public Transform rightEye;
     public float lookLoop = 0;
     public float lookInterval = 2;
-    public Vector3 eyeRot = new Vector3(0, 0, 90 * -1);
-    public Vector3 eyeTarget = new Vector3(0, 0, 90 * -1);
+    public Vector3 eyeRot = new Vector3(0, 0, -90);
+    public Vector3 eyeTarget = new Vector3(0, 0, -90);
     public bool lookAt = false;
 
     public void Start() {
@@ -82,7 +82,7 @@ public class AvatarFace : MonoBehaviour {
             lookLoop = 0;
             if (lookAt) {
                 if (Random.value < 0.7f) {
-                    eyeTarget = new Vector3(0, 0, 90*-1);
+                    eyeTarget = new Vector3(0, 0, -90);
                     lookAt = false;
                 }
             }

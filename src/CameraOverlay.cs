@@ -6,7 +6,7 @@ public class CameraOverlay : MonoBehaviour {
 	public float sizeFactor=0.21f;
 	
 	public void LateUpdate () {
-		transform.position=mainCamera.ViewportToWorldPoint(new Vector3(0.5f,0.5f,mainCamera.nearClipPlane))+new Vector3(0,0,0.01f*-1) ;
+		transform.position=mainCamera.ViewportToWorldPoint(new Vector3(0.5f,0.5f,mainCamera.nearClipPlane))+new Vector3(0,0,-0.01f) ;
 		Vector3 submersionPoint=mainCamera.ViewportToWorldPoint(new Vector3(0,0,mainCamera.nearClipPlane));
 		myWidth=submersionPoint.x*sizeFactor;
 		transform.localScale=new Vector3(myWidth,myWidth,myWidth);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class CloseUp : MonoBehaviour {
 	public GUIStyle totStyle;
 	public Transform avatarLocation; 
-	public float distX=0.51f*-1;
+	public float distX=-0.51f;
 	public float distY=1.16f;
 	public float distZ=0.53f;
 	public float rotY=0.9f;

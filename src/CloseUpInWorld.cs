@@ -7,7 +7,7 @@ public class CloseUpInWorld : MonoBehaviour {
 	public float zVelocity=0.0F;
 	public float smoothTime=3;
 	public float maxAlpha=0.7f;
-	public float distX=0.87f*-1;
+	public float distX=-0.87f;
 	public float distY=1.59f;
 	public float distZ=0.56f;
 	public float waitTime=20;

@@ -11,7 +11,7 @@ public class Look : UnityEngine.MonoBehaviour
 	public Look()
 	{
 		this.readyToSit = 1;
-		this.headRot = checked(90 + 10);
+		this.headRot = 100;
 	}
 
 	public virtual void LateUpdate(
