@@ -31,11 +31,11 @@ public class AvatarControl : MonoBehaviour {
                 directionName = "turn right";
             }
             getFrame(directionName);
-            bool turnConditionA = !(Input.GetAxis("Vertical") == 0);
-            bool turnConditionB = (aniFrame > 20) && (aniFrame < 70);
-            if (turnConditionA || turnConditionB) {
+            bool walking = Input.GetAxis("Vertical") != 0;
+            bool midTurn = (aniFrame > 20) && (aniFrame < 70);
+            if (walking || midTurn) {
                 float multiplier;
-                if (turnConditionA) {
+                if (walking) {
                     multiplier = 0.5f;
                 }
                 else multiplier = 1;

@@ -69,9 +69,8 @@ public class AvatarFace : MonoBehaviour {
             if (Random.value < 0.3f) jawClosed = Mathf.Abs(jawClosed - 1);
         }
         jawRot = Mathf.SmoothDampAngle(jawRot, (float)jawRotZ[jawClosed], ref jawVelocity, jawTime);
-        var jawRotX = jawRot;
         Vector3 jawAngles = jaw.localEulerAngles;
-        jawAngles.z = jawRotX;
+        jawAngles.z = jawRot;
         jaw.localEulerAngles = jawAngles;
 
     }

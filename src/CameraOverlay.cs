@@ -7,8 +7,8 @@ public class CameraOverlay : MonoBehaviour {
 	
 	public void LateUpdate () {
 		transform.position=mainCamera.ViewportToWorldPoint(new Vector3(0.5f,0.5f,mainCamera.nearClipPlane))+new Vector3(0,0,-0.01f) ;
-		Vector3 submersionPoint=mainCamera.ViewportToWorldPoint(new Vector3(0,0,mainCamera.nearClipPlane));
-		myWidth=submersionPoint.x*sizeFactor;
+		Vector3 cornerPoint=mainCamera.ViewportToWorldPoint(new Vector3(0,0,mainCamera.nearClipPlane));
+		myWidth=cornerPoint.x*sizeFactor;
 		transform.localScale=new Vector3(myWidth,myWidth,myWidth);
 		transform.LookAt(mainCamera.transform);
 		transform.Rotate(new Vector3(90,0,0));

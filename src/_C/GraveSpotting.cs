@@ -73,8 +73,8 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 		)
 	{
 		object avatarAudio = RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent(typeof(AudioSource)), "isPlaying");
-		object avatarAnim = RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent("AvatarAnimation"), "sitTime");
-		bool flag = RuntimeServices.ToBool(avatarAudio) && RuntimeServices.ToBool((object)RuntimeServices.InvokeBinaryOperator("op_GreaterThan", avatarAnim, (object)45));
+		object sitTime = RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent("AvatarAnimation"), "sitTime");
+		bool flag = RuntimeServices.ToBool(avatarAudio) && RuntimeServices.ToBool((object)RuntimeServices.InvokeBinaryOperator("op_GreaterThan", sitTime, (object)45));
 		if (flag)
 		{
 			this.pictureTime += UnityEngine.Time.deltaTime;

@@ -21,7 +21,7 @@ public class SoundsFromCity : UnityEngine.MonoBehaviour
 		bool flag = (double)this.stillTime > this.interval;
 		if (flag)
 		{
-			int num = checked(100 + UnityEngine.Random.Range(0, 100));
+			int distance = checked(100 + UnityEngine.Random.Range(0, 100));
 			int sign;
 			bool flag2 = (double)UnityEngine.Random.value < 0.5;
 			if (flag2)
@@ -33,7 +33,7 @@ public class SoundsFromCity : UnityEngine.MonoBehaviour
 				sign = checked((int)-1);
 			}
 
-			int x = checked(num * sign);
+			int x = checked(distance * sign);
 			((Component)this).transform.position = (UnityEngine.Vector3)new UnityEngine.Vector3((float)x, ((Component)this).transform.position.y, ((Component)this).transform.position.z);
 			this.stillTime = 0;
 		}

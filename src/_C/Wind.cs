@@ -73,10 +73,10 @@ public class Wind : UnityEngine.MonoBehaviour
 		for (int count = this.trees.length; i < count; i = checked(i + 1))
 		{
 			this.times[i] = RuntimeServices.InvokeBinaryOperator("op_Addition", this.times[i], RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityEngine.Time.deltaTime, this.speeds[i]));
-			object speed = this.trees[i];
-			object tmp = RuntimeServices.InvokeBinaryOperator("op_Multiply", Mathf.Sin(RuntimeServices.UnboxSingle(this.times[i])), this.strengths[i]);
-			UnityRuntimeServices.Invoke(speed, "Rotate", new object[] {
-				new UnityEngine.Vector3((float)0, (float)0, RuntimeServices.UnboxSingle(tmp))
+			object tree = this.trees[i];
+			object sway = RuntimeServices.InvokeBinaryOperator("op_Multiply", Mathf.Sin(RuntimeServices.UnboxSingle(this.times[i])), this.strengths[i]);
+			UnityRuntimeServices.Invoke(tree, "Rotate", new object[] {
+				new UnityEngine.Vector3((float)0, (float)0, RuntimeServices.UnboxSingle(sway))
 			}, typeof(UnityEngine.MonoBehaviour));
 		}
 	}
