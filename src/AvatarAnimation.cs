@@ -210,10 +210,10 @@ public class AvatarAnimation : MonoBehaviour {
         avatar.animation.CrossFade("empty");
     }
 
-    public void idleMotion(object idleStyle, object interval) {
+    public void idleMotion(string idleStyle, float interval) {
         idleMotionTime += Time.deltaTime;
-        if (idleMotionTime > System.Convert.ToSingle(interval)) {
-            if (Random.value < 0.5f) avatar.animation.CrossFade(idleStyle.ToString() + (Mathf.Floor(Random.Range(1,2.99f))));
+        if (idleMotionTime > interval) {
+            if (Random.value < 0.5f) avatar.animation.CrossFade(idleStyle + (Mathf.Floor(Random.Range(1,2.99f))));
             idleMotionTime = 0;
         }
     }

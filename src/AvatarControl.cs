@@ -53,9 +53,9 @@ public class AvatarControl : MonoBehaviour {
         }
     }
 
-    public void getFrame(object aniName) {
-        var animationLength = ((Animation)avatar.GetComponent(typeof(Animation))).animation[(string)aniName].length;
-        var animationTime = ((Animation)avatar.GetComponent(typeof(Animation))).animation[(string)aniName].time;
+    public void getFrame(string aniName) {
+        var animationLength = avatar.animation[aniName].length;
+        var animationTime = avatar.animation[aniName].time;
         var loops = Mathf.Floor(animationTime / animationLength);
         aniFrame = (int)Mathf.Floor((animationTime - (loops * animationLength)) * 25);
 

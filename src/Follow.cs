@@ -45,8 +45,6 @@ public class Follow : MonoBehaviour {
 		
 		Vector3 position=transform.position;
 		position.z = Mathf.Min(42,z);
-		transform.position=position;
-		position=transform.position;
 		position.y=cameraPos.y;
 		transform.position=position;
 		transform.rotation=Quaternion.Euler(Mathf.Lerp(chapelRotation,gateRotation,pathPosition),180,0);

@@ -56,12 +56,12 @@ public class FootSteps : MonoBehaviour {
 			AudioSource.PlayClipAtPoint (steps[curStep] as AudioClip, avatar.transform.position, stepVolume); 
 		}
 	}
-	public void getFrame(object aniName){
-		float overallClipTime=avatar.GetComponent<Animation>().animation[(string)aniName].length;
-		float overallTime =  avatar.GetComponent<Animation>().animation[(string)aniName].time;
+	public void getFrame(string aniName){
+		float overallClipTime=avatar.animation[aniName].length;
+		float overallTime =  avatar.animation[aniName].time;
 		float loopsCompleted = Mathf.Floor(overallTime / overallClipTime);
 		aniFrame=(int)Mathf.Floor((overallTime - loopsCompleted * overallClipTime) * 25);
-		newFrame=!lastFrames.ContainsKey((string)aniName) || lastFrames[(string)aniName]!=aniFrame;
-		lastFrames[(string)aniName]=aniFrame;
+		newFrame=!lastFrames.ContainsKey(aniName) || lastFrames[aniName]!=aniFrame;
+		lastFrames[aniName]=aniFrame;
 	}
 }
