@@ -22,11 +22,11 @@ public class Framerate : UnityEngine.MonoBehaviour
 	public virtual void Start(
 		)
 	{
-		bool flag = !(bool)((Component)this).guiText;
+		bool flag = !(bool)this.guiText;
 		if (flag)
 		{
 			MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
-			((Behaviour)this).enabled = false;
+			this.enabled = false;
 		}
 		else
 		{
@@ -43,7 +43,7 @@ public class Framerate : UnityEngine.MonoBehaviour
 		bool flag = !((double)timeleft > (double)(float)0);
 		if (flag)
 		{
-			((Component)this).guiText.text = RuntimeServices.op_Addition(string.Empty, (accum / (float)frames).ToString("f2"));
+			this.guiText.text = RuntimeServices.op_Addition(string.Empty, (accum / (float)frames).ToString("f2"));
 			timeleft = updateInterval;
 			accum = 0f;
 			frames = 0;

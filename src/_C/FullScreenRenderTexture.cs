@@ -16,8 +16,8 @@ public class FullScreenRenderTexture : UnityEngine.MonoBehaviour
 		)
 	{
 		this.fullScreenTexture = (UnityEngine.RenderTexture)new RenderTexture(UnityEngine.Screen.width, UnityEngine.Screen.height, 24);
-		((Component)this).camera.targetTexture = this.fullScreenTexture;
-		((Behaviour)((Component)this).camera).enabled = true;
+		this.camera.targetTexture = this.fullScreenTexture;
+		this.camera.enabled = true;
 	}
 
 	public virtual void OnGUI(

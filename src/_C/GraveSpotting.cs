@@ -115,10 +115,10 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 			if (flag7)
 			{
 				this.currentSpot = (int)Mathf.Max(0f, Mathf.Floor(UnityEngine.Random.value * this.spots.length - 0.01f));
-				((Component)this.gravesCamera).transform.position = (UnityEngine.Vector3)RuntimeServices.GetProperty(this.spots[this.currentSpot], "position");
-				((Component)this.gravesCamera).transform.rotation = (UnityEngine.Quaternion)RuntimeServices.GetProperty(this.spots[this.currentSpot], "rotation");
-				((Behaviour)this.gravesCamera).enabled = true;
-				((Component)this).renderer.enabled = true;
+				this.gravesCamera.transform.position = (UnityEngine.Vector3)RuntimeServices.GetProperty(this.spots[this.currentSpot], "position");
+				this.gravesCamera.transform.rotation = (UnityEngine.Quaternion)RuntimeServices.GetProperty(this.spots[this.currentSpot], "rotation");
+				this.gravesCamera.enabled = true;
+				this.renderer.enabled = true;
 				this.pictureTaken = true;
 			}
 			else
@@ -126,20 +126,20 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 				bool flag8 = this.currentSpot != 0;
 				if (flag8)
 				{
-					((Behaviour)this.gravesCamera).enabled = false;
+					this.gravesCamera.enabled = false;
 				}
 			}
 
 			object overlayColor = new UnityEngine.Color((float)1, (float)1, (float)1, this.closeUpAlpha);
 			this.overlayMaterial.SetColor("_TintColor", (UnityEngine.Color)overlayColor);
-			RuntimeServices.SetProperty(((Component)this).GetComponent("CameraOverlay"), "enabled", (object)true);
+			RuntimeServices.SetProperty(this.GetComponent("CameraOverlay"), "enabled", true);
 		}
 		else
 		{
-			((Behaviour)this.gravesCamera).enabled = false;
-			((Component)this).renderer.enabled = false;
+			this.gravesCamera.enabled = false;
+			this.renderer.enabled = false;
 			this.pictureTaken = false;
-			RuntimeServices.SetProperty(((Component)this).GetComponent("CameraOverlay"), "enabled", (object)false);
+			RuntimeServices.SetProperty(this.GetComponent("CameraOverlay"), "enabled", false);
 		}
 	}
 
@@ -147,11 +147,11 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 		)
 	{
 		this.closeUpAlpha = this.maxAlpha;
-		((Behaviour)this.gravesCamera).enabled = true;
-		((Component)this).renderer.enabled = true;
+		this.gravesCamera.enabled = true;
+		this.renderer.enabled = true;
 		object overlayColor = new UnityEngine.Color((float)1, (float)1, (float)1, this.closeUpAlpha);
 		this.overlayMaterial.SetColor("_TintColor", (UnityEngine.Color)overlayColor);
-		RuntimeServices.SetProperty(((Component)this).GetComponent("CameraOverlay"), "enabled", (object)true);
+		RuntimeServices.SetProperty(this.GetComponent("CameraOverlay"), "enabled", true);
 	}
 
 	public virtual void Main(

@@ -73,7 +73,7 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 					UnityEngine.Screen.showCursor = true;
 				}
 
-				RuntimeServices.SetProperty(UnityEngine.GameObject.Find("Interface/Credits").GetComponent("Credits"), "enabled", (object)false);
+				RuntimeServices.SetProperty(UnityEngine.GameObject.Find("Interface/Credits").GetComponent("Credits"), "enabled", false);
 			}
 			else
 			{

@@ -17,7 +17,7 @@ public class Look : UnityEngine.MonoBehaviour
 	public virtual void LateUpdate(
 		)
 	{
-		((Component)this).transform.Rotate((float)this.headRot, (float)0, (float)0);
+		this.transform.Rotate((float)this.headRot, (float)0, (float)0);
 	}
 
 	public virtual void Main(

@@ -51,11 +51,11 @@ public class Parent : UnityEngine.MonoBehaviour
 		bool flag = this.fullParent;
 		if (flag)
 		{
-			((Component)this).transform.parent = this.myParent;
+			this.transform.parent = this.myParent;
 		}
 		else
 		{
-			((Component)this).transform.position = (UnityEngine.Vector3)(((Component)this.myParent).transform.position - new UnityEngine.Vector3(this.xOffset, this.yOffset, this.zOffset));
+			this.transform.position = (UnityEngine.Vector3)(this.myParent.transform.position - new UnityEngine.Vector3(this.xOffset, this.yOffset, this.zOffset));
 		}
 	}
 

@@ -78,12 +78,12 @@ public class Sounds : UnityEngine.MonoBehaviour
 	public virtual void Update(
 		)
 	{
-		bool flag = ((Component)this.song).audio.isPlaying;
+		bool flag = this.song.audio.isPlaying;
 		float sxTargetVolume;
 		float sxDampTime;
 		if (flag)
 		{
-			sxTargetVolume = Mathf.Clamp((float)1 - ((Component)this.song).audio.volume, 0.2f, (float)1);
+			sxTargetVolume = Mathf.Clamp((float)1 - this.song.audio.volume, 0.2f, (float)1);
 			sxDampTime = (float)1;
 		}
 		else
@@ -93,8 +93,8 @@ public class Sounds : UnityEngine.MonoBehaviour
 		}
 
 		this.maxSXvolume = Mathf.SmoothDamp(this.maxSXvolume, sxTargetVolume, ref this.volumeVelocity, sxDampTime);
-		this.insideLevel = Mathf.Clamp01(((float)this.outsidePosition - ((float)((Component)this.avatarLocation).transform.position.z)) / ((float)this.outsidePosition - (float)this.insidePosition));
-		this.centerLevel = Mathf.Clamp01((this.centerStartPosition - ((float)((Component)this.avatarLocation).transform.position.z)) / (this.centerStartPosition - this.centerPosition));
+		this.insideLevel = Mathf.Clamp01(((float)this.outsidePosition - ((float)this.avatarLocation.transform.position.z)) / ((float)this.outsidePosition - (float)this.insidePosition));
+		this.centerLevel = Mathf.Clamp01((this.centerStartPosition - ((float)this.avatarLocation.transform.position.z)) / (this.centerStartPosition - this.centerPosition));
 		float outsideAmbienceVolume = Mathf.Clamp01((float)1 - this.insideLevel) * this.maxSXvolume;
 		float insideAmbienceVolume = this.insideLevel * ((float)1 - this.centerLevel) * this.maxSXvolume * 0.20000000f;
 		float centerAmbienceVolume = this.centerLevel * this.maxSXvolume * 0.1f;

@@ -34,7 +34,7 @@ public class SoundsFromCity : UnityEngine.MonoBehaviour
 			}
 
 			int x = checked(distance * sign);
-			((Component)this).transform.position = (UnityEngine.Vector3)new UnityEngine.Vector3((float)x, ((Component)this).transform.position.y, ((Component)this).transform.position.z);
+			this.transform.position = (UnityEngine.Vector3)new UnityEngine.Vector3((float)x, this.transform.position.y, this.transform.position.z);
 			this.stillTime = 0;
 		}
 	}

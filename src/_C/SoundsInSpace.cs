@@ -69,8 +69,8 @@ public class SoundsInSpace : UnityEngine.MonoBehaviour
 	public virtual void Start(
 		)
 	{
-		this.soundName = ((UnityEngine.Object)this).name;
-		this.centerPos = ((Component)this).transform;
+		this.soundName = this.name;
+		this.centerPos = this.transform;
 		this.sounds = new UnityScript.Lang.Array(new object[] {
 			this.sound1,
 			this.sound2,
@@ -130,19 +130,19 @@ public class SoundsInSpace : UnityEngine.MonoBehaviour
 	public virtual void oldSoundObjectFunction(
 		)
 	{
-		bool flag = !((Component)this).audio.isPlaying;
+		bool flag = !this.audio.isPlaying;
 		if (flag)
 		{
 			bool flag2 = (double)UnityEngine.Random.value < (double)this.probability * (double)UnityEngine.Time.deltaTime;
 			if (flag2)
 			{
-				((Component)this).transform.position = (UnityEngine.Vector3)(this.centerPos.position + UnityEngine.Random.insideUnitSphere * (float)this.spaceRadius);
-				((Component)this).audio.Play();
+				this.transform.position = (UnityEngine.Vector3)(this.centerPos.position + UnityEngine.Random.insideUnitSphere * (float)this.spaceRadius);
+				this.audio.Play();
 			}
 		}
 
 		this.targetVolume = RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Sounds").GetComponent("Sounds"), "maxSXvolume"));
-		((Component)this).audio.volume = Mathf.SmoothDamp(((Component)this).audio.volume, this.targetVolume, ref this.volumeVelocity, this.volumeDamp);
+		this.audio.volume = Mathf.SmoothDamp(this.audio.volume, this.targetVolume, ref this.volumeVelocity, this.volumeDamp);
 	}
 
 	public virtual void Main(

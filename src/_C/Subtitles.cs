@@ -72,7 +72,7 @@ public class Subtitles : UnityEngine.MonoBehaviour
 	public virtual void OnGUI(
 		)
 	{
-		((Component)this).guiText.text = this.theLine;
+		this.guiText.text = this.theLine;
 		RuntimeServices.SetProperty(UnityEngine.GameObject.Find("Interface/Subtitles under").GetComponent(typeof(GUIText)), "text", this.theLine);
 	}
 

@@ -24,32 +24,32 @@ public class GameSystem : UnityEngine.MonoBehaviour
 			UnityEngine.Screen.showCursor = false;
 		}
 
-		RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("TotSoftBlurEffect"), "enabled", (object)false);
-		RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("GrayscaleEffect"), "enabled", (object)false);
-		RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("NoiseEffect"), "enabled", (object)false);
-		RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("GlowEffect"), "enabled", (object)false);
+		RuntimeServices.SetProperty(this.mainCamera.GetComponent("TotSoftBlurEffect"), "enabled", false);
+		RuntimeServices.SetProperty(this.mainCamera.GetComponent("GrayscaleEffect"), "enabled", false);
+		RuntimeServices.SetProperty(this.mainCamera.GetComponent("NoiseEffect"), "enabled", false);
+		RuntimeServices.SetProperty(this.mainCamera.GetComponent("GlowEffect"), "enabled", false);
 		bool flag2 = UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Good;
 		if (flag2)
 		{
-			RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("GrayscaleEffect"), "enabled", (object)true);
+			RuntimeServices.SetProperty(this.mainCamera.GetComponent("GrayscaleEffect"), "enabled", true);
 		}
 		else
 		{
 			bool flag3 = UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Beautiful;
 			if (flag3)
 			{
-				RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("TotSoftBlurEffect"), "enabled", (object)true);
-				RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("GrayscaleEffect"), "enabled", (object)true);
+				RuntimeServices.SetProperty(this.mainCamera.GetComponent("TotSoftBlurEffect"), "enabled", true);
+				RuntimeServices.SetProperty(this.mainCamera.GetComponent("GrayscaleEffect"), "enabled", true);
 			}
 			else
 			{
 				bool flag4 = UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic;
 				if (flag4)
 				{
-					RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("GrayscaleEffect"), "enabled", (object)true);
-					RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("TotSoftBlurEffect"), "enabled", (object)true);
-					RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("NoiseEffect"), "enabled", (object)true);
-					RuntimeServices.SetProperty(((Component)this.mainCamera).GetComponent("GlowEffect"), "enabled", (object)true);
+					RuntimeServices.SetProperty(this.mainCamera.GetComponent("GrayscaleEffect"), "enabled", true);
+					RuntimeServices.SetProperty(this.mainCamera.GetComponent("TotSoftBlurEffect"), "enabled", true);
+					RuntimeServices.SetProperty(this.mainCamera.GetComponent("NoiseEffect"), "enabled", true);
+					RuntimeServices.SetProperty(this.mainCamera.GetComponent("GlowEffect"), "enabled", true);
 				}
 			}
 		}
@@ -73,7 +73,7 @@ public class GameSystem : UnityEngine.MonoBehaviour
 			{
 				UnityEngine.PlayerPrefs.SetInt("Dead", 0);
 				UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevelName);
-				RuntimeServices.SetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent("Death"), "startedDead", (object)false);
+				RuntimeServices.SetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent("Death"), "startedDead", false);
 				this.restarting = true;
 			}
 		}
