@@ -37,10 +37,10 @@ public class Framerate : UnityEngine.MonoBehaviour
 	public virtual void Update(
 		)
 	{
-		timeleft = (float)((double)timeleft - (double)UnityEngine.Time.deltaTime);
-		accum = (float)((double)accum + (double)(UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime));
-		frames = checked(frames + 1);
-		bool flag = !((double)timeleft > (double)(float)0);
+		timeleft = timeleft - UnityEngine.Time.deltaTime;
+		accum = accum + UnityEngine.Time.timeScale / UnityEngine.Time.deltaTime;
+		frames = frames + 1;
+		bool flag = !(timeleft > 0);
 		if (flag)
 		{
 			this.guiText.text = RuntimeServices.op_Addition(string.Empty, (accum / (float)frames).ToString("f2"));

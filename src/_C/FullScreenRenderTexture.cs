@@ -15,7 +15,7 @@ public class FullScreenRenderTexture : UnityEngine.MonoBehaviour
 	public virtual void Start(
 		)
 	{
-		this.fullScreenTexture = (UnityEngine.RenderTexture)new RenderTexture(UnityEngine.Screen.width, UnityEngine.Screen.height, 24);
+		this.fullScreenTexture = new RenderTexture(UnityEngine.Screen.width, UnityEngine.Screen.height, 24);
 		this.camera.targetTexture = this.fullScreenTexture;
 		this.camera.enabled = true;
 	}

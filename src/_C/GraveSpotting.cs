@@ -74,11 +74,11 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 	{
 		object avatarAudio = RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent(typeof(AudioSource)), "isPlaying");
 		object sitTime = RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent("AvatarAnimation"), "sitTime");
-		bool flag = RuntimeServices.ToBool(avatarAudio) && RuntimeServices.ToBool((object)RuntimeServices.InvokeBinaryOperator("op_GreaterThan", sitTime, (object)45));
+		bool flag = RuntimeServices.ToBool(avatarAudio) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", sitTime, 45));
 		if (flag)
 		{
 			this.pictureTime += UnityEngine.Time.deltaTime;
-			bool flag2 = (double)this.pictureTime > 5;
+			bool flag2 = this.pictureTime > 5;
 			if (flag2)
 			{
 				bool flag3 = UnityEngine.Random.value < 0.5f;
@@ -130,8 +130,8 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 				}
 			}
 
-			object overlayColor = new UnityEngine.Color((float)1, (float)1, (float)1, this.closeUpAlpha);
-			this.overlayMaterial.SetColor("_TintColor", (UnityEngine.Color)overlayColor);
+			UnityEngine.Color overlayColor = new UnityEngine.Color((float)1, (float)1, (float)1, this.closeUpAlpha);
+			this.overlayMaterial.SetColor("_TintColor", overlayColor);
 			RuntimeServices.SetProperty(this.GetComponent("CameraOverlay"), "enabled", true);
 		}
 		else
@@ -149,8 +149,8 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 		this.closeUpAlpha = this.maxAlpha;
 		this.gravesCamera.enabled = true;
 		this.renderer.enabled = true;
-		object overlayColor = new UnityEngine.Color((float)1, (float)1, (float)1, this.closeUpAlpha);
-		this.overlayMaterial.SetColor("_TintColor", (UnityEngine.Color)overlayColor);
+		UnityEngine.Color overlayColor = new UnityEngine.Color((float)1, (float)1, (float)1, this.closeUpAlpha);
+		this.overlayMaterial.SetColor("_TintColor", overlayColor);
 		RuntimeServices.SetProperty(this.GetComponent("CameraOverlay"), "enabled", true);
 	}
 

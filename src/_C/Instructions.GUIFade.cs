@@ -13,13 +13,13 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 		float fadeTime = (float)0;
 		while (true)
 		{
-			bool flag = (double)fadeTime < (double)seconds;
+			bool flag = fadeTime < seconds;
 			if (!flag)
 			{
 				break;
 			}
 
-			fadeTime = (float)((double)fadeTime + (double)UnityEngine.Time.deltaTime);
+			fadeTime = fadeTime + UnityEngine.Time.deltaTime;
 			this.guiAlpha = Mathf.Lerp(from, to, fadeTime / seconds);
 			yield return null;
 		}

@@ -63,7 +63,7 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 		bool flag = UnityEngine.Event.current.type == UnityEngine.EventType.KeyUp && UnityEngine.Event.current.keyCode == UnityEngine.KeyCode.Escape;
 		if (flag)
 		{
-			bool flag2 = !((double)this.guiAlpha > (double)0);
+			bool flag2 = !(this.guiAlpha > 0);
 			if (flag2)
 			{
 				this.StartCoroutine_Auto(this.GUIFade(0, this.maxAlpha, this.fadeTime));
@@ -77,7 +77,7 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				this.StartCoroutine_Auto(this.GUIFade((float)UnityEngine.GUI.color.a, 0, this.fadeTime));
+				this.StartCoroutine_Auto(this.GUIFade(UnityEngine.GUI.color.a, 0, this.fadeTime));
 				bool flag4 = !UnityEngine.Application.isEditor;
 				if (flag4)
 				{
@@ -86,9 +86,9 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 			}
 		}
 
-		object newAlpha = new UnityEngine.Color(UnityEngine.GUI.color.r, UnityEngine.GUI.color.g, UnityEngine.GUI.color.b, this.guiAlpha);
-		UnityEngine.GUI.color = (UnityEngine.Color)newAlpha;
-		bool flag5 = (double)this.guiAlpha > (double)0;
+		UnityEngine.Color newAlpha = new UnityEngine.Color(UnityEngine.GUI.color.r, UnityEngine.GUI.color.g, UnityEngine.GUI.color.b, this.guiAlpha);
+		UnityEngine.GUI.color = newAlpha;
+		bool flag5 = this.guiAlpha > 0;
 		if (flag5)
 		{
 			this.DrawInstructions();
@@ -99,7 +99,7 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 		)
 	{
 		UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), string.Empty, this.instructionsStyle);
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)5, (float)checked(UnityEngine.Screen.height - 20), (float)200, (float)20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.versionType, " "), this.versionNumber));
+		UnityEngine.GUI.Label(new UnityEngine.Rect((float)5, (float)(UnityEngine.Screen.height - 20), (float)200, (float)20), RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.versionType, " "), this.versionNumber));
 		bool flag = this.nofade;
 		if (flag)
 		{
@@ -110,9 +110,8 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float)0, (float)0, (float)UnityEngine.Screen.width, (float)UnityEngine.Screen.height), this.instructions, UnityEngine.ScaleMode.ScaleToFit, true, (float)0);
 		}
 
-		bool flag2 = UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.5f - 128, (float)checked(UnityEngine.Screen.height - 40), (float)256, (float)32), this.totUrl, this.instructionsStyle);
-		bool flag3 = flag2;
-		if (flag3)
+		bool flag2 = UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.5f - 128, (float)(UnityEngine.Screen.height - 40), (float)256, (float)32), this.totUrl, this.instructionsStyle);
+		if (flag2)
 		{
 			UnityEngine.Application.OpenURL("http://studio.example");
 		}

@@ -55,7 +55,7 @@ public class Parent : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			this.transform.position = (UnityEngine.Vector3)(this.myParent.transform.position - new UnityEngine.Vector3(this.xOffset, this.yOffset, this.zOffset));
+			this.transform.position = this.myParent.transform.position - new UnityEngine.Vector3(this.xOffset, this.yOffset, this.zOffset);
 		}
 	}
 

@@ -93,19 +93,19 @@ public class Sounds : UnityEngine.MonoBehaviour
 		}
 
 		this.maxSXvolume = Mathf.SmoothDamp(this.maxSXvolume, sxTargetVolume, ref this.volumeVelocity, sxDampTime);
-		this.insideLevel = Mathf.Clamp01(((float)this.outsidePosition - ((float)this.avatarLocation.transform.position.z)) / ((float)this.outsidePosition - (float)this.insidePosition));
-		this.centerLevel = Mathf.Clamp01((this.centerStartPosition - ((float)this.avatarLocation.transform.position.z)) / (this.centerStartPosition - this.centerPosition));
+		this.insideLevel = Mathf.Clamp01((this.outsidePosition - this.avatarLocation.transform.position.z) / (this.outsidePosition - this.insidePosition));
+		this.centerLevel = Mathf.Clamp01((this.centerStartPosition - this.avatarLocation.transform.position.z) / (this.centerStartPosition - this.centerPosition));
 		float outsideAmbienceVolume = Mathf.Clamp01((float)1 - this.insideLevel) * this.maxSXvolume;
 		float insideAmbienceVolume = this.insideLevel * ((float)1 - this.centerLevel) * this.maxSXvolume * 0.20000000f;
 		float centerAmbienceVolume = this.centerLevel * this.maxSXvolume * 0.1f;
 		this.AmbienceInside.volume = Mathf.SmoothDamp(this.AmbienceInside.volume, insideAmbienceVolume, ref this.dampVelocity, this.soundDamp);
 		this.AmbienceOutside.volume = Mathf.SmoothDamp(this.AmbienceOutside.volume, outsideAmbienceVolume, ref this.outsideVelocity, this.soundDamp);
 		this.AmbienceCenter.volume = Mathf.SmoothDamp(this.AmbienceCenter.volume, centerAmbienceVolume, ref this.centerVelocity, this.soundDamp);
-		this.windTime = (float)((double)this.windTime + (double)UnityEngine.Time.deltaTime);
-		bool flag2 = (double)this.windTime > (double)5;
+		this.windTime = this.windTime + UnityEngine.Time.deltaTime;
+		bool flag2 = this.windTime > 5;
 		if (flag2)
 		{
-			this.windRandom = (float)UnityEngine.Random.Range((float)0, 0.40000001f);
+			this.windRandom = UnityEngine.Random.Range((float)0, 0.40000001f);
 			this.windTime = (float)0;
 		}
 

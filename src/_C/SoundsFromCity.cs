@@ -17,24 +17,24 @@ public class SoundsFromCity : UnityEngine.MonoBehaviour
 	public virtual void Update(
 		)
 	{
-		this.stillTime = (float)((double)this.stillTime + (double)UnityEngine.Time.deltaTime);
-		bool flag = (double)this.stillTime > this.interval;
+		this.stillTime = this.stillTime + UnityEngine.Time.deltaTime;
+		bool flag = this.stillTime > this.interval;
 		if (flag)
 		{
-			int distance = checked(100 + UnityEngine.Random.Range(0, 100));
+			int distance = 100 + UnityEngine.Random.Range(0, 100);
 			int sign;
-			bool flag2 = (double)UnityEngine.Random.value < 0.5;
+			bool flag2 = UnityEngine.Random.value < 0.5f;
 			if (flag2)
 			{
 				sign = 1;
 			}
 			else
 			{
-				sign = checked((int)-1);
+				sign = -1;
 			}
 
-			int x = checked(distance * sign);
-			this.transform.position = (UnityEngine.Vector3)new UnityEngine.Vector3((float)x, this.transform.position.y, this.transform.position.z);
+			int x = distance * sign;
+			this.transform.position = new UnityEngine.Vector3((float)x, this.transform.position.y, this.transform.position.z);
 			this.stillTime = 0;
 		}
 	}

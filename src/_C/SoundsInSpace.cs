@@ -88,22 +88,22 @@ public class SoundsInSpace : UnityEngine.MonoBehaviour
 	{
 		this.targetVolume = RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Sounds").GetComponent("Sounds"), "maxSXvolume"));
 		this.soundVolume = Mathf.SmoothDamp(this.soundVolume, this.targetVolume, ref this.volumeVelocity, this.volumeDamp);
-		this.silentTime = (float)((double)this.silentTime + (double)UnityEngine.Time.deltaTime);
-		bool flag = (double)this.silentTime > (double)this.interval;
+		this.silentTime = this.silentTime + UnityEngine.Time.deltaTime;
+		bool flag = this.silentTime > this.interval;
 		if (flag)
 		{
-			bool flag2 = (double)UnityEngine.Random.value < (double)this.probability;
+			bool flag2 = UnityEngine.Random.value < this.probability;
 			if (flag2)
 			{
-				float index = (float)Mathf.Floor((float)((double)UnityEngine.Random.value * (double)this.sounds.length));
-				object soundToPlay = this.sounds[checked((int)index)];
-				UnityEngine.Vector3 soundSpawnPosition = (UnityEngine.Vector3)(this.centerPos.position + UnityEngine.Random.insideUnitSphere * (float)this.spaceRadius);
-				float soundDistanceFromAvatar = Mathf.Abs((float)((double)this.avatar.position.z - (double)this.centerPos.position.z));
-				this.distanceFactor = (float)Mathf.Clamp01((float)((double)(this.silentDistance - soundDistanceFromAvatar) / (double)this.silentDistance));
-				bool flag3 = (double)this.distanceFactor > (double)(float)0;
+				float index = Mathf.Floor(UnityEngine.Random.value * this.sounds.length);
+				object soundToPlay = this.sounds[(int)index];
+				UnityEngine.Vector3 soundSpawnPosition = this.centerPos.position + UnityEngine.Random.insideUnitSphere * (float)this.spaceRadius;
+				float soundDistanceFromAvatar = Mathf.Abs(this.avatar.position.z - this.centerPos.position.z);
+				this.distanceFactor = Mathf.Clamp01((this.silentDistance - soundDistanceFromAvatar) / this.silentDistance);
+				bool flag3 = this.distanceFactor > 0;
 				if (flag3)
 				{
-					AudioSource.PlayClipAtPoint((UnityEngine.AudioClip)RuntimeServices.Coerce(soundToPlay, typeof(UnityEngine.AudioClip)), (UnityEngine.Vector3)soundSpawnPosition, (float)this.soundVolume * (float)this.distanceFactor * (float)this.volumeFactor);
+					AudioSource.PlayClipAtPoint((UnityEngine.AudioClip)RuntimeServices.Coerce(soundToPlay, typeof(UnityEngine.AudioClip)), soundSpawnPosition, this.soundVolume * this.distanceFactor * this.volumeFactor);
 				}
 			}
 
@@ -118,12 +118,12 @@ public class SoundsInSpace : UnityEngine.MonoBehaviour
 		)
 	{
 		UnityEngine.GameObject myGameObject = new UnityEngine.GameObject("One shot audio");
-		myGameObject.transform.position = (UnityEngine.Vector3)position;
+		myGameObject.transform.position = position;
 		AudioSource source = (AudioSource)myGameObject.AddComponent(typeof(AudioSource));
-		source.clip = (UnityEngine.AudioClip)clip;
-		source.volume = (float)(float)volume;
+		source.clip = clip;
+		source.volume = volume;
 		source.Play();
-		UnityEngine.Object.Destroy((UnityEngine.Object)myGameObject, clip.length);
+		UnityEngine.Object.Destroy(myGameObject, clip.length);
 		return source;
 	}
 
@@ -133,10 +133,10 @@ public class SoundsInSpace : UnityEngine.MonoBehaviour
 		bool flag = !this.audio.isPlaying;
 		if (flag)
 		{
-			bool flag2 = (double)UnityEngine.Random.value < (double)this.probability * (double)UnityEngine.Time.deltaTime;
+			bool flag2 = UnityEngine.Random.value < this.probability * UnityEngine.Time.deltaTime;
 			if (flag2)
 			{
-				this.transform.position = (UnityEngine.Vector3)(this.centerPos.position + UnityEngine.Random.insideUnitSphere * (float)this.spaceRadius);
+				this.transform.position = this.centerPos.position + UnityEngine.Random.insideUnitSphere * (float)this.spaceRadius;
 				this.audio.Play();
 			}
 		}

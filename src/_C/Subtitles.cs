@@ -66,7 +66,7 @@ public class Subtitles : UnityEngine.MonoBehaviour
 			"\r"[0],
 			"\n"[0]
 		}, System.StringSplitOptions.RemoveEmptyEntries));
-		this.numberOfLines = checked(this.lyricsLines.length - 1);
+		this.numberOfLines = this.lyricsLines.length - 1;
 	}
 
 	public virtual void OnGUI(
@@ -89,31 +89,31 @@ public class Subtitles : UnityEngine.MonoBehaviour
 		bool flag = RuntimeServices.ToBool(avatarAudio);
 		if (flag)
 		{
-			this.songTime = (float)((double)this.songTime + (double)UnityEngine.Time.deltaTime);
+			this.songTime = this.songTime + UnityEngine.Time.deltaTime;
 		}
 		else
 		{
 			this.songTime = (float)0;
 		}
 
-		bool flag2 = (double)this.songTime < (double)this.songStart;
+		bool flag2 = this.songTime < this.songStart;
 		if (flag2)
 		{
-			this.currentLine = checked((int)-1);
+			this.currentLine = -1;
 			this.theLine = string.Empty;
 			this.lineStart = (float)0;
 			this.lineEnd = (float)1;
 		}
 		else
 		{
-			bool flag3 = (double)this.songTime > (double)this.lineEnd;
+			bool flag3 = this.songTime > this.lineEnd;
 			if (flag3)
 			{
 				this.theLine = string.Empty;
 				bool flag4 = this.currentLine < this.numberOfLines;
 				if (flag4)
 				{
-					this.currentLine = checked(this.currentLine + 1);
+					this.currentLine = this.currentLine + 1;
 					this.thisFullLine = (string)RuntimeServices.Coerce(this.lyricsTimes[this.currentLine], typeof(string));
 					string[] timeline = this.thisFullLine.Split(new char[] {
 						"\t"[0]
@@ -122,20 +122,20 @@ public class Subtitles : UnityEngine.MonoBehaviour
 						":"[0]
 					});
 					int lineStartMin = UnityBuiltins.parseInt(linestart[0]);
-					float lineStartSec = (float)((double)0.1f * (double)UnityBuiltins.parseInt(linestart[1]));
-					this.lineStart = (float)((double)checked(lineStartMin * 60) + (double)lineStartSec);
+					float lineStartSec = 0.1f * UnityBuiltins.parseInt(linestart[1]);
+					this.lineStart = lineStartMin * 60 + lineStartSec;
 					string[] lineend = timeline[1].Split(new char[] {
 						":"[0]
 					});
 					float lineEndMin = UnityBuiltins.parseFloat(lineend[0]);
-					float lineEndSec = (float)((double)0.1f * (double)UnityBuiltins.parseInt(lineend[1]));
-					this.lineEnd = (float)((double)lineEndMin * 60 + (double)lineEndSec);
+					float lineEndSec = 0.1f * UnityBuiltins.parseInt(lineend[1]);
+					this.lineEnd = lineEndMin * 60 + lineEndSec;
 					this.lineText = (string)RuntimeServices.Coerce(this.lyricsLines[this.currentLine], typeof(string));
 				}
 			}
 			else
 			{
-				bool flag5 = (double)this.songTime > (double)this.lineStart;
+				bool flag5 = this.songTime > this.lineStart;
 				if (flag5)
 				{
 					this.theLine = this.lineText;

@@ -67,9 +67,8 @@ public class GameSystem : UnityEngine.MonoBehaviour
 				UnityEngine.Screen.showCursor = true;
 			}
 
-			bool apply = UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width * 0.5f - 64), (float)checked(UnityEngine.Screen.height - 80), (float)128, (float)32), "New game");
-			bool flag3 = apply;
-			if (flag3)
+			bool apply = UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.5f - 64, (float)(UnityEngine.Screen.height - 80), (float)128, (float)32), "New game");
+			if (apply)
 			{
 				UnityEngine.PlayerPrefs.SetInt("Dead", 0);
 				UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevelName);

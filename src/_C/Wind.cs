@@ -58,11 +58,11 @@ public class Wind : UnityEngine.MonoBehaviour
 		this.speeds = new UnityScript.Lang.Array();
 		this.strengths = new UnityScript.Lang.Array();
 		int i = 0;
-		for (int count = this.trees.length; i < count; i = checked(i + 1))
+		for (int count = this.trees.length; i < count; i = i + 1)
 		{
 			this.times[i] = 0f;
-			this.speeds[i] = (float)UnityEngine.Random.Range(0.5f, 1.30000001f);
-			this.strengths[i] = (float)UnityEngine.Random.Range(0.05f, 0.15f);
+			this.speeds[i] = UnityEngine.Random.Range(0.5f, 1.30000001f);
+			this.strengths[i] = UnityEngine.Random.Range(0.05f, 0.15f);
 		}
 	}
 
@@ -70,7 +70,7 @@ public class Wind : UnityEngine.MonoBehaviour
 		)
 	{
 		int i = 0;
-		for (int count = this.trees.length; i < count; i = checked(i + 1))
+		for (int count = this.trees.length; i < count; i = i + 1)
 		{
 			this.times[i] = RuntimeServices.InvokeBinaryOperator("op_Addition", this.times[i], RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityEngine.Time.deltaTime, this.speeds[i]));
 			object tree = this.trees[i];
