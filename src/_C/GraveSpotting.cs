@@ -44,7 +44,7 @@ public class GraveSpotting : UnityEngine.MonoBehaviour
 		this.closeUpAlpha = (float)0;
 		this.zVelocity = (float)0;
 		this.smoothTime = 3f;
-		this.maxAlpha = (float)0.20000000;
+		this.maxAlpha = 0.2f;
 		this.pictureTaken = false;
 		this.showPicture = 1;
 		this.pictureTime = (float)0;

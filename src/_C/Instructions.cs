@@ -43,7 +43,7 @@ public partial class Instructions : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			this.fadeTime = 0.30000001f;
+			this.fadeTime = 0.3f;
 		}
 
 		bool flag2 = RuntimeServices.ToBool(RuntimeServices.GetProperty(UnityEngine.GameObject.Find("Avatar").GetComponent("Death"), "fullVersion"));

@@ -96,7 +96,7 @@ public class Sounds : UnityEngine.MonoBehaviour
 		this.insideLevel = Mathf.Clamp01((this.outsidePosition - this.avatarLocation.transform.position.z) / (this.outsidePosition - this.insidePosition));
 		this.centerLevel = Mathf.Clamp01((this.centerStartPosition - this.avatarLocation.transform.position.z) / (this.centerStartPosition - this.centerPosition));
 		float outsideAmbienceVolume = Mathf.Clamp01((float)1 - this.insideLevel) * this.maxSXvolume;
-		float insideAmbienceVolume = this.insideLevel * ((float)1 - this.centerLevel) * this.maxSXvolume * 0.20000000f;
+		float insideAmbienceVolume = this.insideLevel * ((float)1 - this.centerLevel) * this.maxSXvolume * 0.2f;
 		float centerAmbienceVolume = this.centerLevel * this.maxSXvolume * 0.1f;
 		this.AmbienceInside.volume = Mathf.SmoothDamp(this.AmbienceInside.volume, insideAmbienceVolume, ref this.dampVelocity, this.soundDamp);
 		this.AmbienceOutside.volume = Mathf.SmoothDamp(this.AmbienceOutside.volume, outsideAmbienceVolume, ref this.outsideVelocity, this.soundDamp);
@@ -105,7 +105,7 @@ public class Sounds : UnityEngine.MonoBehaviour
 		bool flag2 = this.windTime > 5;
 		if (flag2)
 		{
-			this.windRandom = UnityEngine.Random.Range((float)0, 0.40000001f);
+			this.windRandom = UnityEngine.Random.Range((float)0, 0.4f);
 			this.windTime = (float)0;
 		}
 

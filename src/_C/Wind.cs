@@ -61,7 +61,7 @@ public class Wind : UnityEngine.MonoBehaviour
 		for (int count = this.trees.length; i < count; i = i + 1)
 		{
 			this.times[i] = 0f;
-			this.speeds[i] = UnityEngine.Random.Range(0.5f, 1.30000001f);
+			this.speeds[i] = UnityEngine.Random.Range(0.5f, 1.3f);
 			this.strengths[i] = UnityEngine.Random.Range(0.05f, 0.15f);
 		}
 	}
