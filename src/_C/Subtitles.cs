@@ -59,12 +59,12 @@ public class Subtitles : UnityEngine.MonoBehaviour
 		)
 	{
 		this.lyricsTimes = new UnityScript.Lang.Array(this.lyricsTime.text.Split(new char[] {
-			"\r"[0],
-			"\n"[0]
+			'\r',
+			'\n'
 		}, System.StringSplitOptions.RemoveEmptyEntries));
 		this.lyricsLines = new UnityScript.Lang.Array(this.lyrics.text.Split(new char[] {
-			"\r"[0],
-			"\n"[0]
+			'\r',
+			'\n'
 		}, System.StringSplitOptions.RemoveEmptyEntries));
 		this.numberOfLines = this.lyricsLines.length - 1;
 	}
@@ -116,16 +116,16 @@ public class Subtitles : UnityEngine.MonoBehaviour
 					this.currentLine = this.currentLine + 1;
 					this.thisFullLine = (string)RuntimeServices.Coerce(this.lyricsTimes[this.currentLine], typeof(string));
 					string[] timeline = this.thisFullLine.Split(new char[] {
-						"\t"[0]
+						'\t'
 					});
 					string[] linestart = timeline[0].Split(new char[] {
-						":"[0]
+						':'
 					});
 					int lineStartMin = UnityBuiltins.parseInt(linestart[0]);
 					float lineStartSec = 0.1f * UnityBuiltins.parseInt(linestart[1]);
 					this.lineStart = lineStartMin * 60 + lineStartSec;
 					string[] lineend = timeline[1].Split(new char[] {
-						":"[0]
+						':'
 					});
 					float lineEndMin = UnityBuiltins.parseFloat(lineend[0]);
 					float lineEndSec = 0.1f * UnityBuiltins.parseInt(lineend[1]);
